@@ -1,0 +1,52 @@
+using Microsoft.EntityFrameworkCore.Diagnostics;
+using System;
+using System.Data.Common;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Precision.Common.Data
+{
+    /// <summary>
+    /// Intercepts queries tagged with NoLock to apply NOLOCK hint on tables
+    /// </summary>
+    public class NoLockCommandIntercepter : DbCommandInterceptor
+    {
+        /// <summary>
+        /// Both the sync and async reader paths apply the same hint, so tagged queries get NOLOCK
+        /// however they are executed.
+        /// </summary>
+        public override InterceptionResult<DbDataReader> ReaderExecuting(DbCommand command, CommandEventData eventData, InterceptionResult<DbDataReader> result)
+        {
+            AddNoLockHint(command);
+
+            return base.ReaderExecuting(command, eventData, result);
+        }
+        public override ValueTask<InterceptionResult<DbDataReader>> ReaderExecutingAsync(DbCommand command, CommandEventData eventData,
+            InterceptionResult<DbDataReader> result, CancellationToken cancellationToken = new CancellationToken())
+        {
+            AddNoLockHint(command);
+            return base.ReaderExecutingAsync(command, eventData, result, cancellationToken);
+        }
+
+        /// <summary>
+        /// Add NOLOCK with trailing space
+        /// </summary>
+        private void AddNoLockHint(DbCommand command)
+        {
+            // Matching is a case-insensitive substring test on the whole command text, so any
+            // query containing "nolock" anywhere, including in a value or column name, is
+            // rewritten.
+            if (command.CommandText.Contains("NoLock", StringComparison.OrdinalIgnoreCase ))
+            {
+                // ".*" runs to the end of the line, so the hint is appended after the rest of the
+                // line that holds the FROM or JOIN, not directly after the table name.
+                var addSpaceRegex = new Regex("(FROM|JOIN).*", RegexOptions.IgnoreCase);
+                // "$&" keeps the matched text, and the trailing space keeps the hint apart from
+                // whatever follows on the next line.
+                var replacedValue = addSpaceRegex.Replace(command.CommandText, "$& WITH (NOLOCK) ");
+                command.CommandText = replacedValue;
+            }
+        }
+    }
+}

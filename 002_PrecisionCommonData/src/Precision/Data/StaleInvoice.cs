@@ -1,0 +1,40 @@
+using System;
+
+namespace Precision.Data
+{
+	public class StaleInvoice
+	{
+		public string CvosOrderRefId { get; set; } = string.Empty;
+		public string DealerName { get; set; } = string.Empty;
+		public string DealerCode { get; set; } = string.Empty;
+		public string VehicleName { get; set; } = string.Empty;
+		public DateTime? LastAttemptedOn { get; set; }
+		public DateTime CreatedDate { get; set; }
+		public int AttemptCount { get; set; }
+
+		public int Priority { get; set; }
+
+		/// <summary>
+		/// Two invoices are equal when their CvosOrderRefId matches; other fields are ignored,
+		/// which keeps sets and dictionaries to one entry per order.
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				// Null throws here rather than returning false, and a non-StaleInvoice argument
+				// throws InvalidCastException.
+				throw new ArgumentNullException(nameof(obj));
+			}
+
+			var inv = (StaleInvoice)obj;
+			return inv.CvosOrderRefId == CvosOrderRefId;
+		}
+
+		public override int GetHashCode()
+		{
+			// Must stay in line with Equals; throws if CvosOrderRefId has been set to null.
+			return CvosOrderRefId.GetHashCode();
+		}
+	}
+}
