@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
-namespace FastTurnBuddy
+namespace Precision.Common.Data
 {
     /// <summary>
     /// Maps to the same table the raw delete clears.

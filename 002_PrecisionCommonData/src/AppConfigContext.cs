@@ -183,7 +183,7 @@ namespace Precision.Common.Data
 				entity.HasNoKey();
 				// Reads across databases, so the login needs access to Contoso_Inventory_Reframing
 				// on the same server.
-				entity.ToSqlQuery("SELECT ReframingKey, ShortCode, VehicleName, RegionCode, Body, Pep, Build FROM Contoso_Inventory_Reframing.dbo.vwInventory_Reframing_Entry");
+				entity.ToQuery(() => ReframingCodes.FromSqlRaw("SELECT ReframingKey, ShortCode, VehicleName, RegionCode, Body, Pep, Build FROM Contoso_Inventory_Reframing.dbo.vwInventory_Reframing_Entry"));
 			});
 
 			modelBuilder.Entity<WbdoTranslation>(entity =>

@@ -22,7 +22,7 @@ namespace Precision.Common.Data
 
             return base.ReaderExecuting(command, eventData, result);
         }
-        public override ValueTask<InterceptionResult<DbDataReader>> ReaderExecutingAsync(DbCommand command, CommandEventData eventData,
+        public override Task<InterceptionResult<DbDataReader>> ReaderExecutingAsync(DbCommand command, CommandEventData eventData,
             InterceptionResult<DbDataReader> result, CancellationToken cancellationToken = new CancellationToken())
         {
             AddNoLockHint(command);
