@@ -25,8 +25,9 @@ public static class Extensions
     /// </summary>
     public const int BLOCK_MAX_LENGTH = 2900;
     /// <summary>
-    /// Registers both the interface and the concrete client, each reading the token from the
-    /// "Slack" section when the HttpClient is created.
+    /// Registers both the interface and the concrete client, each reading the token and the API's
+    /// base URL (https://slack.com/api/ when Url is not set) from the "Slack" section when the
+    /// HttpClient is created.
     /// </summary>
     public static IHttpClientBuilder AddSlackHttpClient(this IServiceCollection services, IConfiguration config)
     {
@@ -38,14 +39,14 @@ public static class Extensions
                 // CurrentValue is read once per created client, so a token change reaches only
                 // clients built afterwards.
                 http.DefaultRequestHeaders.Add("Authorization", $"Bearer {options.CurrentValue.Token}");
-                http.BaseAddress = new Uri("https://slack.com/api/");
+                http.BaseAddress = new Uri(options.CurrentValue.Url ?? "https://slack.com/api/");
             });
 
         return services.AddHttpClient<SlackHttpClient>((svcs, http) =>
             {
                 var options = svcs.GetService<IOptionsMonitor<SlackOptions>>();
                 http.DefaultRequestHeaders.Add("Authorization", $"Bearer {options.CurrentValue.Token}");
-                http.BaseAddress = new Uri("https://slack.com/api/");
+                http.BaseAddress = new Uri(options.CurrentValue.Url ?? "https://slack.com/api/");
             });
     }
 
