@@ -13,11 +13,11 @@ CREATE TABLE FastTurn_Progress (
 
 CREATE TABLE FastTurn_Comp_Problems (
     Id INTEGER NOT NULL PRIMARY KEY AUTOINCREMENT,
-    DealerCode TEXT NULL,
-    DealerName TEXT NULL,
-    CompilationFile TEXT NULL,
-    VehicleName TEXT NULL,
-    Message TEXT NULL,
+    DealerCode TEXT NOT NULL,
+    DealerName TEXT NOT NULL,
+    CompilationFile TEXT NOT NULL,
+    VehicleName TEXT NOT NULL,
+    Message TEXT NOT NULL,
     UpdatedOn TEXT NULL
 );
 
