@@ -194,7 +194,7 @@ namespace Precision.Common.Data
 
 				if(translations.TryGetValue(option, out translation))
 				{
-					if (translation.GlobalHide != null) continue;
+					if (translation.GlobalHide == true) continue;
 
 					var build = translation.Builds.FirstOrDefault(x => x.Build == BodyPep);
 
