@@ -38,13 +38,22 @@ public class ContextTests
         Assert.Equal(2, Db.Count(connection, "Extract_AMPreview"));
     }
 
+    /// <summary>
+    /// A context whose table rejects an insert with SQL Server's truncation error when tooLong holds.
+    /// </summary>
+    static ShortTermDataContext Truncating(SqliteConnection connection, string table, string tooLong)
+    {
+        var db = new ShortTermDataContext(Db.Options<ShortTermDataContext>(connection));
+        db.Database.EnsureCreated();
+        db.Database.ExecuteSqlRaw($"CREATE TRIGGER Truncated BEFORE INSERT ON {table} WHEN {tooLong} BEGIN SELECT RAISE(ABORT, 'String or binary data would be truncated.'); END");
+        return db;
+    }
+
     [Fact]
     public async Task SaveChangesAsync_TrimsOverLengthStrings_WhenTheStoreReportsTruncation()
     {
         using var connection = Db.Open();
-        using var db = new ShortTermDataContext(Db.Options<ShortTermDataContext>(connection));
-        db.Database.EnsureCreated();
-        db.Database.ExecuteSqlRaw("CREATE TRIGGER Truncated BEFORE INSERT ON Run_Detail WHEN length(NEW.DealerCode) > 10 OR length(NEW.AppName) > 50 BEGIN SELECT RAISE(ABORT, 'String or binary data would be truncated.'); END");
+        using var db = Truncating(connection, "Run_Detail", "length(NEW.DealerCode) > 10 OR length(NEW.AppName) > 50");
         db.RunDetails.Add(new RunDetail { DealerCode = "F123456789XY", AppName = new string('a', 60), ResultText = "ok" });
 
         await db.SaveChangesAsync();
@@ -59,9 +68,7 @@ public class ContextTests
     public async Task SaveChangesAsync_FailsOnWhatTrimmingCannotFix()
     {
         using var connection = Db.Open();
-        using var db = new ShortTermDataContext(Db.Options<ShortTermDataContext>(connection));
-        db.Database.EnsureCreated();
-        db.Database.ExecuteSqlRaw("CREATE TRIGGER Truncated BEFORE INSERT ON Extract_Commitment WHEN length(NEW.DealerCode) > 15 BEGIN SELECT RAISE(ABORT, 'String or binary data would be truncated.'); END");
+        using var db = Truncating(connection, "Extract_Commitment", "length(NEW.DealerCode) > 15");
 
         db.ExtractCommitment.Add(new ExtractCommitment { FileNameId = "1", FileName = "f.xlsx", DealerCode = new string('F', 20) });
         await Assert.ThrowsAsync<ApplicationException>(() => db.SaveChangesAsync());
