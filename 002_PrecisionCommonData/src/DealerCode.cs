@@ -46,11 +46,11 @@ namespace Precision.Common.Data
         }
 
         /// <summary>
-        /// Equality compares hash values only. A null argument is compared as hash 0.
+        /// Equality compares the code fields that are hashed. A null argument is not equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return GetHashCode() == (obj?.GetHashCode() ?? 0);
+            return obj is DealerCode other && (Code, DivisionCode, Country, RegionCode, ZoneCode) == (other.Code, other.DivisionCode, other.Country, other.RegionCode, other.ZoneCode);
         }
 
         /// <summary>

@@ -32,9 +32,9 @@ namespace Precision.Common.Data
                 this.OTDModelLineId = otdModelLineID;
                 this.RegAllocVlCode = regAllocVlCode;
 
-                // Removes the last dash-separated part. Example: "ABC-E" becomes "ABC". A plain
-                // "ABC" with no dash becomes "", and a null id throws.
-                this.ModelLineId = string.Join("-", otdModelLineID.Split('-').SkipLast(1));
+                // Removes the electric "-E" part. Example: "ABC-E" becomes "ABC", a gas "ABC"
+                // stays "ABC", and a null id throws.
+                this.ModelLineId = otdModelLineID.EndsWith("-E") ? string.Join("-", otdModelLineID.Split('-').SkipLast(1)) : otdModelLineID;
             }
         }
     }

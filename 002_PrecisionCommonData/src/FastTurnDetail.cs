@@ -107,10 +107,9 @@ public class FastTurnDetail
     public override int GetHashCode() => HashKey?.GetHashCode() ?? base.GetHashCode();
 
     /// <summary>
-    /// Equality compares hash codes only, so a hash collision between different keys also counts as
-    /// equal, and a null obj throws.
+    /// Rows are equal when their HashKey matches; a row with a null HashKey only matches itself.
     /// </summary>
-    public override bool Equals(object obj) => GetHashCode().Equals(obj.GetHashCode());
+    public override bool Equals(object obj) => obj is FastTurnDetail other && (HashKey == null ? ReferenceEquals(this, other) : HashKey == other.HashKey);
 
     #endregion
 }

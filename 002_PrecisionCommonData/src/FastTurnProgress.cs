@@ -18,10 +18,9 @@ public class FastTurnProgress
     public bool Imported { get; set; }
     public bool Compiled { get; set; }
     /// <summary>
-    /// Equality rests on the hash of DealerCode joined to VehicleName, so "AB"+"C" and "A"+"BC"
-    /// compare equal.
+    /// Equal when both DealerCode and VehicleName match.
     /// </summary>
-    public override bool Equals(object obj) => obj.GetHashCode() == GetHashCode();
+    public override bool Equals(object obj) => obj is FastTurnProgress other && other.DealerCode == DealerCode && other.VehicleName == VehicleName;
 
     public override int GetHashCode() => (DealerCode + VehicleName).GetHashCode();
 }

@@ -14,7 +14,7 @@ public class FastTurnStatus
     public const string IgnoreStatus = "Ignore";
     public const string ValidStatus = "Valid";
     /// <summary>
-    /// Any file state containing one of these words, ignoring case, counts as acceptable.
+    /// A file state equal to one of these words, ignoring case, counts as acceptable.
     /// </summary>
     public static string[] OkStates = new string[] { IgnoreStatus, ValidStatus };
     public const string UnknownState = "Unknown";
@@ -22,7 +22,7 @@ public class FastTurnStatus
     public string VehicleName { get; set; }
     public string PreviousFileName { get; set; }
     /// <summary>
-    /// Both states start as UnknownState so IsOk can call Contains without a null check on new
+    /// Both states start as UnknownState so IsOk can call Equals without a null check on new
     /// instances.
     /// </summary>
     public string PreviousFileState { get; set; } = UnknownState;
@@ -34,8 +34,8 @@ public class FastTurnStatus
     /// True if either file alone is acceptable; a state set to null throws here.
     /// </summary>
     public bool IsOk =>
-                OkStates.Any(x => PreviousFileState.Contains(x, StringComparison.OrdinalIgnoreCase)) ||
-                OkStates.Any(x => CurrentFileState.Contains(x, StringComparison.OrdinalIgnoreCase));
+                OkStates.Any(x => PreviousFileState.Equals(x, StringComparison.OrdinalIgnoreCase)) ||
+                OkStates.Any(x => CurrentFileState.Equals(x, StringComparison.OrdinalIgnoreCase));
 
     /// <summary>
     /// Missing only when neither a previous nor a current file name is recorded.

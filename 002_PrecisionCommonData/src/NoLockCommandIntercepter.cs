@@ -39,11 +39,12 @@ namespace Precision.Common.Data
             // rewritten.
             if (command.CommandText.Contains("NoLock", StringComparison.OrdinalIgnoreCase ))
             {
-                // ".*" runs to the end of the line, so the hint is appended after the rest of the
-                // line that holds the FROM or JOIN, not directly after the table name.
-                var addSpaceRegex = new Regex("(FROM|JOIN).*", RegexOptions.IgnoreCase);
+                // Matches the table name and its alias after a FROM or JOIN, so the hint lands
+                // directly after them: before a JOIN's ON, and never after a "(" that opens a
+                // subquery, whose own FROM gets the hint instead.
+                var addSpaceRegex = new Regex(@"\b(FROM|JOIN)\s+(\[[^\]]+\]|[\w.])+(\s+AS\s+(\[[^\]]+\]|\w+))?", RegexOptions.IgnoreCase);
                 // "$&" keeps the matched text, and the trailing space keeps the hint apart from
-                // whatever follows on the next line.
+                // whatever follows.
                 var replacedValue = addSpaceRegex.Replace(command.CommandText, "$& WITH (NOLOCK) ");
                 command.CommandText = replacedValue;
             }

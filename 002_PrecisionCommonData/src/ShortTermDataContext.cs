@@ -218,10 +218,8 @@ namespace Precision.Common.Data
                 // Trims over-length strings on added and modified entries in place before the save
                 // is tried again.
                 SQLExceptionCleaner.Clean(this);
-                // Recursion: if the retry fails with a fixable error again, it is cleaned and
-                // retried again. Blocking on .Result inside an async method holds the calling
-                // thread.
-                return this.SaveChangesAsync(acceptAllChangesOnSuccess, cancellationToken).Result;
+                // One retry: if it fails again, that error is thrown to the caller.
+                return await base.SaveChangesAsync(acceptAllChangesOnSuccess, cancellationToken);
             }
         }
     }

@@ -172,7 +172,7 @@ namespace Precision.Common.Data
 
 			// Union removes duplicates, so a short code already in Options is not added again. An
 			// unmatched key adds "??".
-			order.Options = string.Join(",", order.Options.Split(",").Union(new[] { shortcode }));
+			order.Options = string.Join(",", order.Options.Split(",", StringSplitOptions.RemoveEmptyEntries).Union(new[] { shortcode }));
 		}
 
 		/// <summary>
@@ -219,12 +219,12 @@ namespace Precision.Common.Data
 
 		/// <summary>
 		/// Keeps only the last character of each code. For example, engine "99A" and transmission
-		/// "44B" give "A/B". A null code gives an empty side, such as "/B".
+		/// "44B" give "A/B". A null or empty code gives an empty side, such as "/B".
 		/// </summary>
 		public static string EncodePowertrain(string EngineCode, string TransmissionCode)
 		{
 			var powertrain = "{0}/{1}";
-			return string.Format(powertrain, EngineCode?.Last(), TransmissionCode?.Last());
+			return string.Format(powertrain, EngineCode?.Substring(Math.Max(EngineCode.Length - 1, 0)), TransmissionCode?.Substring(Math.Max(TransmissionCode.Length - 1, 0)));
 		}
 
 		public static string EncodeEntity(string body, string powertrain)

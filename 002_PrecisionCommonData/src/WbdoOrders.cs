@@ -193,11 +193,11 @@ namespace Precision.Common.Data
 
         /// <summary>
         /// Hash and equality both use only CvosOrderRefId, so two orders with the same reference id
-        /// count as one in sets and dictionaries; this throws if the id is null.
+        /// count as one in sets and dictionaries; a null id hashes as 0.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.CvosOrderRefId.GetHashCode();
+            return this.CvosOrderRefId?.GetHashCode() ?? 0;
         }
 
         public override bool Equals(object obj)

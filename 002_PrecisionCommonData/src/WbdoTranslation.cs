@@ -92,10 +92,9 @@ namespace Precision.Common.Data
         public override string ToString() => ConcepCode + " (" + Description + ")";
 
         /// <summary>
-        /// Equality compares hash codes only, so two translations count as equal whenever WersCode
-        /// plus ConcepCode hash the same.
+        /// Two translations are equal when both WersCode and ConcepCode match.
         /// </summary>
-        public override bool Equals(object obj) => obj != null && obj.GetHashCode() == GetHashCode();
+        public override bool Equals(object obj) => obj is WbdoTranslation other && other.WersCode == WersCode && other.ConcepCode == ConcepCode;
 
         /// <summary>
         /// Null parts concatenate as empty strings, so hashing never throws on a missing code.

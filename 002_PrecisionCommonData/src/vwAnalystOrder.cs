@@ -108,11 +108,11 @@ public class vwAnalystOrder
             
     }
     /// <summary>
-    /// Throws when CvosOrderRefId is null; the constant IsFromWbdo adds the same value to every
+    /// A null CvosOrderRefId hashes as 0; the constant IsFromWbdo adds the same value to every
     /// hash. Equals is not overridden, so equality stays by reference.
     /// </summary>
     public override int GetHashCode()
     {
-        return this.CvosOrderRefId.GetHashCode() + this.IsFromWbdo.GetHashCode();
+        return (this.CvosOrderRefId?.GetHashCode() ?? 0) + this.IsFromWbdo.GetHashCode();
     }
 }

@@ -1,5 +1,7 @@
+using System.Data.Common;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Diagnostics;
 using Precision.Common.Data;
 
 public class ContextTests
@@ -76,6 +78,33 @@ public class ContextTests
         db.ChangeTracker.Entries().ToList().ForEach(x => x.State = EntityState.Detached);
         db.ExtractCommitment.Add(new ExtractCommitment { FileNameId = "2", FileName = "f.xlsx", DealerCode = "F1" });
         await Assert.ThrowsAsync<DbUpdateException>(() => db.SaveChangesAsync());
+    }
+
+    /// <summary>
+    /// Counts the async commands sent and stops a third, so a save that retries without end fails fast.
+    /// </summary>
+    class StopsTheThirdCommand : DbCommandInterceptor
+    {
+        public int Sent { get; private set; }
+
+        public override Task<InterceptionResult<DbDataReader>> ReaderExecutingAsync(DbCommand command, CommandEventData eventData, InterceptionResult<DbDataReader> result, CancellationToken cancellationToken = default) =>
+            ++Sent == 3 ? throw new InvalidOperationException("third command") : Task.FromResult(result);
+    }
+
+    [Fact]
+    public async Task SaveChangesAsync_RetriesOnce_WhenTrimmingDoesNotClearTheTruncation()
+    {
+        using var connection = Db.Open();
+        var sent = new StopsTheThirdCommand();
+        using var db = new ShortTermDataContext(Db.Options<ShortTermDataContext>(connection, sent));
+        db.Database.EnsureCreated();
+        db.Database.ExecuteSqlRaw("CREATE TRIGGER Truncated BEFORE INSERT ON Run_Detail BEGIN SELECT RAISE(ABORT, 'String or binary data would be truncated.'); END");
+        db.RunDetails.Add(new RunDetail { DealerCode = "F1", AppName = "Buddy", ResultText = "ok" });
+
+        var error = await Assert.ThrowsAsync<DbUpdateException>(() => db.SaveChangesAsync());
+
+        Assert.Contains("truncated", error.InnerException!.Message);
+        Assert.Equal(2, sent.Sent);
     }
 
     [Fact]

@@ -44,7 +44,7 @@ public class DealerAndVehicleRuleTests
         var both = new Vehicle { ModelLineId = "RGR", WholesaleGasCode = "G1", WholesaleElecCode = "E1" }.GetAllocationCodes();
         var electric = new vwDealerVehicles { ModelLineId = "LTG", WholesaleElecCode = "E2" }.GetAllocationCodes();
 
-        Assert.Equal(new[] { ("RGR", "G1"), ("RGR-E", "E1") }, both.Select(x => (x.OTDModelLineId, x.RegAllocVlCode)));
+        Assert.Equal(new[] { ("RGR", "RGR", "G1"), ("RGR", "RGR-E", "E1") }, both.Select(x => (x.ModelLineId, x.OTDModelLineId, x.RegAllocVlCode)));
         Assert.Equal(("LTG", "LTG-E", "E2"), (electric.Single().ModelLineId, electric.Single().OTDModelLineId, electric.Single().RegAllocVlCode));
         Assert.Empty(new Vehicle { ModelLineId = "RGR" }.GetAllocationCodes());
     }
@@ -74,7 +74,8 @@ public class DealerAndVehicleRuleTests
     }
 
     [Theory]
-    [InlineData("Unknown", "Valid file", null, "cur.xlsx", true, false)]
+    [InlineData("Unknown", "valid", null, "cur.xlsx", true, false)]
+    [InlineData("Invalid", "Invalid", "pre.xlsx", "cur.xlsx", false, false)]
     [InlineData("IGNORE", "Unknown", "pre.xlsx", null, true, false)]
     [InlineData("Unknown", "Error", " ", "", false, true)]
     public void FastTurnStatus_IsOkWhenEitherFileIsAcceptable_AndMissingWithoutFileNames(string previous, string current, string previousFile, string currentFile, bool ok, bool missing)
@@ -90,10 +91,15 @@ public class DealerAndVehicleRuleTests
         Assert.Equal(new FastTurnDetail { HashKey = "h1", DealerID = 1 }, new FastTurnDetail { HashKey = "h1", DealerID = 2 });
         Assert.NotEqual(new FastTurnDetail { HashKey = "h1" }, new FastTurnDetail { HashKey = "h2" });
         Assert.NotEqual(new FastTurnDetail(), new FastTurnDetail());
+        Assert.False(new FastTurnDetail { HashKey = "h1" }.Equals("h1"));
+        Assert.False(new FastTurnDetail { HashKey = "h1" }.Equals(null));
+        Assert.Equal(new WbdoTranslation { WersCode = "A", ConcepCode = "BC", Description = "Roof" }, new WbdoTranslation { WersCode = "A", ConcepCode = "BC" });
+        Assert.NotEqual(new WbdoTranslation { WersCode = "A", ConcepCode = "BC" }, new WbdoTranslation { WersCode = "AB", ConcepCode = "C" });
         Assert.Equal(new FastTurnProgress { DealerCode = "F1", VehicleName = "Edge", Compiled = true }, new FastTurnProgress { DealerCode = "F1", VehicleName = "Edge" });
         Assert.NotEqual(new FastTurnProgress { DealerCode = "F1", VehicleName = "Edge" }, new FastTurnProgress { DealerCode = "F1", VehicleName = "Ranger" });
         Assert.Equal(new StaleInvoice { CvosOrderRefId = "C1", AttemptCount = 1 }, new StaleInvoice { CvosOrderRefId = "C1", AttemptCount = 2 });
         Assert.NotEqual(new StaleInvoice { CvosOrderRefId = "C1" }, new StaleInvoice { CvosOrderRefId = "C2" });
-        Assert.Throws<ArgumentNullException>(() => new StaleInvoice().Equals(null));
+        Assert.False(new StaleInvoice().Equals(null));
+        Assert.Equal(2, new HashSet<vwAnalystOrder> { new(), new() }.Count);
     }
 }

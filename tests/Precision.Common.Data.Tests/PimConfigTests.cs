@@ -57,10 +57,10 @@ public class PimConfigTests
     }
 
     [Fact]
-    public async Task NoLockCommandIntercepter_HintsEachFromAndJoinLine_OfTaggedCommandsOnly()
+    public async Task NoLockCommandIntercepter_HintsEachTableAfterFromAndJoin_OfTaggedCommandsOnly()
     {
         var interceptor = new NoLockCommandIntercepter();
-        using var tagged = new SqliteCommand("-- NoLock\nSELECT d.DealerName\nFROM Dealer AS d\nINNER JOIN Dealer_Code AS c ON c.DealerID = d.DealerID");
+        using var tagged = new SqliteCommand("-- NoLock\nSELECT d.DealerName\nFROM [Dealer] AS [d]\nINNER JOIN Dealer_Code AS c ON c.DealerID = d.DealerID\nLEFT JOIN (\n    SELECT s.DealerID FROM Setting AS s\n) AS t ON t.DealerID = d.DealerID");
         using var taggedAsync = new SqliteCommand("-- nolock\nSELECT * FROM Dealer AS d");
         using var plain = new SqliteCommand("SELECT *\nFROM Dealer AS d");
 
@@ -68,7 +68,7 @@ public class PimConfigTests
         await interceptor.ReaderExecutingAsync(taggedAsync, null, default);
         interceptor.ReaderExecuting(plain, null, default);
 
-        Assert.Equal("-- NoLock\nSELECT d.DealerName\nFROM Dealer AS d WITH (NOLOCK) \nINNER JOIN Dealer_Code AS c ON c.DealerID = d.DealerID WITH (NOLOCK) ", tagged.CommandText);
+        Assert.Equal("-- NoLock\nSELECT d.DealerName\nFROM [Dealer] AS [d] WITH (NOLOCK) \nINNER JOIN Dealer_Code AS c WITH (NOLOCK)  ON c.DealerID = d.DealerID\nLEFT JOIN (\n    SELECT s.DealerID FROM Setting AS s WITH (NOLOCK) \n) AS t ON t.DealerID = d.DealerID", tagged.CommandText);
         Assert.Equal("-- nolock\nSELECT * FROM Dealer AS d WITH (NOLOCK) ", taggedAsync.CommandText);
         Assert.Equal("SELECT *\nFROM Dealer AS d", plain.CommandText);
     }

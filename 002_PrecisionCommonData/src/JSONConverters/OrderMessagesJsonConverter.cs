@@ -52,6 +52,8 @@ namespace Precision.Common.Data.JSONConverters
 			catch (Exception ex)
 			{
 				Serilog.Log.Warning("Failed to deserialize Order Messages: {reason}", ex.Message);
+				// Moves past a value that JObject.Load did not read, so the rest of the document reads on.
+				reader.Skip();
 				return null;
 			}
 		}

@@ -88,10 +88,10 @@ namespace Precision
 		{
 			try
 			{
-				// Drops a trailing "NA" or "sd" in any case, e.g. "Edge SD" becomes "Edge"; the
-				// trailing space is removed by the final Trim.
-				if (vehicleName.EndsWith("NA", StringComparison.OrdinalIgnoreCase)
-					|| vehicleName.EndsWith("sd", StringComparison.OrdinalIgnoreCase))
+				// Drops a trailing word "NA" or "sd" in any case, e.g. "Edge SD" becomes "Edge"
+				// while "Kona" stays; the trailing space is removed by the final Trim.
+				if (vehicleName.EndsWith(" NA", StringComparison.OrdinalIgnoreCase)
+					|| vehicleName.EndsWith(" sd", StringComparison.OrdinalIgnoreCase))
 				{
 					vehicleName = vehicleName.Substring(0, vehicleName.Length - 2);
 				}

@@ -22,13 +22,10 @@ namespace Precision.Data
 		{
 			if (obj == null)
 			{
-				// Null throws here rather than returning false, and a non-StaleInvoice argument
-				// throws InvalidCastException.
-				throw new ArgumentNullException(nameof(obj));
+				return false;
 			}
 
-			var inv = (StaleInvoice)obj;
-			return inv.CvosOrderRefId == CvosOrderRefId;
+			return obj is StaleInvoice inv && inv.CvosOrderRefId == CvosOrderRefId;
 		}
 
 		public override int GetHashCode()
