@@ -251,9 +251,10 @@ public partial class FormProgress : Form
 
             if (!string.IsNullOrWhiteSpace(cellValue))
             {
-                // The first pair whose key contains the cell's code gives the name. With no match,
-                // the tooltip gets the default pair's null value.
-                string dealerName = dealerCodesAndNames.FirstOrDefault(x => x.Key.Contains(cellValue)).Value;
+                // The first pair whose code list holds the cell's code gives the name; a dealer
+                // without codes never matches. With no match, the tooltip gets the default pair's
+                // null value.
+                string dealerName = dealerCodesAndNames.FirstOrDefault(x => x.Key?.Split(',', ' ').Contains(cellValue) == true).Value;
                 cell.ToolTipText = dealerName; ;
             }
         }
