@@ -2,14 +2,15 @@ namespace Precision.Common.Slack;
 
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Composition;
 
 /// <summary>
-/// Holds one layout and a current thread. Each send replaces Thread with the returned ts, which
-/// makes the next send a reply.
+/// Holds one layout and a current thread. Each successful send replaces Thread with the returned
+/// ts, which makes the next send a reply.
 /// </summary>
 public class SlackMessageBuilder : ISlackMessageBuilder
 {
@@ -81,7 +82,7 @@ public class SlackMessageBuilder : ISlackMessageBuilder
             FileName = fileName ?? string.Empty,
             Title = fileName ?? string.Empty,
             Comment = comment ?? string.Empty,
-            FileType = fileName?.Split('.')?.Last() ?? string.Empty,
+            FileType = Path.GetExtension(fileName)?.TrimStart('.') ?? string.Empty,
         };
 
         await httpClient.SendFile(attachment);
@@ -98,8 +99,8 @@ public class SlackMessageBuilder : ISlackMessageBuilder
     {
         var toSend = JsonConvert.SerializeObject(new { channel, thread_ts = Thread, blocks = layout });
         var threadId = await this.httpClient.SendSlackMessage(toSend, this.Thread);
-        // A failed send stores null here, so a later NewMessage(true) throws.
-        this.Thread = threadId;
+        // A failed send returns null and keeps the current thread.
+        this.Thread = threadId ?? this.Thread;
 
         return this;
     }

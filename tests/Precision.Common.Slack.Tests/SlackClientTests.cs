@@ -89,7 +89,7 @@ public class SlackClientTests : IDisposable
 
         Assert.Equal(thread, (string)stub.Messages[1]["thread_ts"]);
         Assert.Equal(2, stub.Messages.Count);
-        Assert.Null(lost.Thread);
+        Assert.Equal("1.000999", lost.Thread);
         Assert.Contains(logs.Lines, x => x.Contains("SendSlackMessage Failed!") && x.Contains("thread_not_found"));
     }
 
