@@ -43,9 +43,9 @@ public class ContextTests
     /// <summary>
     /// A context whose table rejects an insert with SQL Server's truncation error when tooLong holds.
     /// </summary>
-    static ShortTermDataContext Truncating(SqliteConnection connection, string table, string tooLong)
+    static ShortTermDataContext Truncating(SqliteConnection connection, string table, string tooLong, params IInterceptor[] interceptors)
     {
-        var db = new ShortTermDataContext(Db.Options<ShortTermDataContext>(connection));
+        var db = new ShortTermDataContext(Db.Options<ShortTermDataContext>(connection, interceptors));
         db.Database.EnsureCreated();
         db.Database.ExecuteSqlRaw($"CREATE TRIGGER Truncated BEFORE INSERT ON {table} WHEN {tooLong} BEGIN SELECT RAISE(ABORT, 'String or binary data would be truncated.'); END");
         return db;
@@ -96,9 +96,7 @@ public class ContextTests
     {
         using var connection = Db.Open();
         var sent = new StopsTheThirdCommand();
-        using var db = new ShortTermDataContext(Db.Options<ShortTermDataContext>(connection, sent));
-        db.Database.EnsureCreated();
-        db.Database.ExecuteSqlRaw("CREATE TRIGGER Truncated BEFORE INSERT ON Run_Detail BEGIN SELECT RAISE(ABORT, 'String or binary data would be truncated.'); END");
+        using var db = Truncating(connection, "Run_Detail", "1", sent);
         db.RunDetails.Add(new RunDetail { DealerCode = "F1", AppName = "Buddy", ResultText = "ok" });
 
         var error = await Assert.ThrowsAsync<DbUpdateException>(() => db.SaveChangesAsync());
