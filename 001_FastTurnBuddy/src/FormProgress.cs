@@ -72,7 +72,7 @@ public partial class FormProgress : Form
             // matches.
             FastTurnProgress[]? filtered = currentDetails!.Where(x => x.VehicleName.Contains(tbFilter.Text, StringComparison.InvariantCultureIgnoreCase) ||
                                                                         x.DealerCode.Contains(tbFilter.Text, StringComparison.InvariantCultureIgnoreCase) ||
-                                                                        x.DealerID.ToString()!.Contains(tbFilter.Text, StringComparison.InvariantCultureIgnoreCase) ||
+                                                                        x.DealerID.ToString().Contains(tbFilter.Text, StringComparison.InvariantCultureIgnoreCase) ||
                                                                         x.Message != null && x.Message.Contains(tbFilter.Text, StringComparison.InvariantCultureIgnoreCase)).ToArray();
 
             dgvProgressDetail.DataSource = filtered;
@@ -255,7 +255,7 @@ public partial class FormProgress : Form
                 // without codes never matches. With no match, the tooltip gets the default pair's
                 // null value.
                 string dealerName = dealerCodesAndNames.FirstOrDefault(x => x.Key?.Split(',', ' ').Contains(cellValue) == true).Value;
-                cell.ToolTipText = dealerName; ;
+                cell.ToolTipText = dealerName;
             }
         }
     }
