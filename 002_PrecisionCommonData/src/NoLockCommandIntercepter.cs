@@ -42,11 +42,10 @@ namespace Precision.Common.Data
                 // Matches the table name and its alias after a FROM or JOIN, so the hint lands
                 // directly after them: before a JOIN's ON, and never after a "(" that opens a
                 // subquery, whose own FROM gets the hint instead.
-                var addSpaceRegex = new Regex(@"\b(FROM|JOIN)\s+(\[[^\]]+\]|[\w.])+(\s+AS\s+(\[[^\]]+\]|\w+))?", RegexOptions.IgnoreCase);
+                var tableRegex = new Regex(@"\b(FROM|JOIN)\s+(\[[^\]]+\]|[\w.])+(\s+AS\s+(\[[^\]]+\]|\w+))?", RegexOptions.IgnoreCase);
                 // "$&" keeps the matched text, and the trailing space keeps the hint apart from
                 // whatever follows.
-                var replacedValue = addSpaceRegex.Replace(command.CommandText, "$& WITH (NOLOCK) ");
-                command.CommandText = replacedValue;
+                command.CommandText = tableRegex.Replace(command.CommandText, "$& WITH (NOLOCK) ");
             }
         }
     }

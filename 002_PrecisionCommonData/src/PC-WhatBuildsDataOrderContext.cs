@@ -15,7 +15,7 @@ namespace Precision.Common.Data
 		}
 
 		public virtual DbSet<WbdoOrder> WbdoOrders { get; set; }
-		public DbSet<Precision.Common.Data.StringValue> Values { get; set; }
+		public DbSet<StringValue> Values { get; set; }
 
 		protected override void OnModelCreating(ModelBuilder modelBuilder)
 		{

@@ -55,7 +55,7 @@ namespace Precision.Common.Data
 			{
 				translations.TryGetValue(code, out translation);
 			}
-			else if (!toConcep)
+			else
 			{
 				translation = translations.Values.FirstOrDefault(x => x.ConcepCode == code);
 			}

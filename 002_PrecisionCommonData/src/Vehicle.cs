@@ -46,7 +46,7 @@ namespace Precision.Common.Data
         /// <summary>
         /// For example, "ABC" and 2024 give "ABC-2024".
         /// </summary>
-        public string ModelAndYear => $"{ModelLineId}-{Year.ToString()}";
+        public string ModelAndYear => $"{ModelLineId}-{Year}";
 
         /// <summary>
         /// New vehicles are visible and available in both countries unless these are cleared.

@@ -209,10 +209,10 @@ namespace Precision.Common.Data
                 return true;
 
             // Any IWbdoOrder with the same reference id is equal, even if it is a different class.
-            if (!(obj is IWbdoOrder tmp))
+            if (!(obj is IWbdoOrder other))
                 return false;
 
-            return tmp.CvosOrderRefId == this.CvosOrderRefId;
+            return other.CvosOrderRefId == this.CvosOrderRefId;
         }
     }
 
