@@ -32,7 +32,7 @@ public static class Extensions
     public static IHttpClientBuilder AddSlackHttpClient(this IServiceCollection services, IConfiguration config)
     {
         services.AddHttpClient();
-        services.Configure<SlackOptions>(options => config.GetSection("Slack").Bind(options));
+        services.Configure<SlackOptions>(options => config.GetSection(SlackOptions.ConfigName).Bind(options));
         services.AddHttpClient<ISlackHttpClient, SlackHttpClient>((svcs, http) =>
             {
                 var options = svcs.GetService<IOptionsMonitor<SlackOptions>>();
@@ -107,10 +107,7 @@ public static class Extensions
         {
             if (group[1] > 0)
             {
-                var skip = messages.Skip(group[0]);
-                var theMessages = skip.Take(group[1]);
-
-                yield return theMessages.ToList<ILayoutBlock>();
+                yield return messages.Skip(group[0]).Take(group[1]).ToList<ILayoutBlock>();
             }
         }
     }
